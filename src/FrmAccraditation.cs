@@ -144,7 +144,7 @@ namespace Talsanix.PubAccraditation2
         /// </summary>
         private void gridFlowInfo_RowStyle(object sender, DevExpress.XtraGrid.Views.Grid.RowStyleEventArgs e)
         {
-            if (e.RowHandle > 0)
+            if (e.RowHandle >= 0)
             {
                 var dr = this.gridFlow.GridView.GetDataRow(e.RowHandle);
                 if (dr["sh"].ToString() == "审")

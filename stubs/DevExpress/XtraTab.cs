@@ -1,0 +1,23 @@
+// Stand-in for the DevExpress XtraTab controls, built on System.Windows.Forms.TabControl.
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraTab
+{
+    public class XtraTabPage : TabPage
+    {
+    }
+
+    public class XtraTabControl : TabControl, ISupportInitialize
+    {
+        public XtraTabPage SelectedTabPage
+        {
+            get { return SelectedTab as XtraTabPage; }
+            set { SelectedTab = value; }
+        }
+
+        public void BeginInit() => SuspendLayout();
+
+        public void EndInit() => ResumeLayout();
+    }
+}
