@@ -70,6 +70,28 @@ namespace Tests
             return texts;
         }
 
+        public static Talsanix.Control.LabelEdit Field(FrmAccraditation form, string fieldName)
+        {
+            return form.ControlObj.FindControl(form.ControlObj.ControlModels.First(m => m.FieldName == fieldName));
+        }
+
+        /// <summary>
+        /// Types value into a cell of the grid as a user would; false where the cell doesn't open.
+        /// </summary>
+        public static bool EditCell(FrmAccraditation form, int row, string fieldName, string value)
+        {
+            var grid = Get<Talsanix.Control.GridControlEx>(form, "gridBillInfo").GridControl;
+            grid.CurrentCell = grid.Rows[row].Cells[fieldName];
+            if (!grid.BeginEdit(true)) return false;
+            grid.EditingControl.Text = value;
+            return grid.EndEdit();
+        }
+
+        public static List<string> Click(FrmAccraditation form, string button, DialogResult answer = DialogResult.Yes, Action<Form> onDialog = null)
+        {
+            return Run(() => Get<Button>(form, button).PerformClick(), answer, onDialog);
+        }
+
         public static T Get<T>(object owner, string field)
         {
             return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);

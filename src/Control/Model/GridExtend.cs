@@ -33,6 +33,8 @@ namespace Talsanix.Control.Model
         public static DataTable DataSourceTable(GridControl gridControl)
         {
             gridControl.EndEdit();
+            if (gridControl.DataSource != null)
+                gridControl.BindingContext[gridControl.DataSource].EndCurrentEdit();
             return gridControl.DataSource as DataTable;
         }
 
