@@ -487,7 +487,10 @@ namespace Talsanix.PubAccraditation2
                 this.btnPrint.Left = 15;
                 this.btnPrint.Top = 20;
                 this.btnPrint.Height = 30;
-                this.btnPrint.Width = this.p_right_bottom.Width - 40;
+                this.btnPrint.Width = (this.p_right_bottom.Width - 50) / 2;
+                //确认按钮与打印按钮并列,其所在面板已隐藏
+                this.btnAccradit.Parent = p_right_bottom;
+                this.btnAccradit.SetBounds(this.btnPrint.Right + 10, this.btnPrint.Top, this.btnPrint.Width, this.btnPrint.Height);
                 this.btnAccradit.Text = "确认(&Y)";
                 this.label_auditPerson.Text = "确认意见";
                 this.label_date.EditText = "会签人";

@@ -25,11 +25,12 @@ namespace Talsanix.Business.Impl
         }
 
         /// <summary>
-        /// 单据当前的审核操作员
+        /// 当前可审核单据的操作员:流转中步骤的操作员及未确认的会签人
         /// </summary>
         public static DataRow GetOperators(string moduleCode, string billNo)
         {
-            return BaseImpl.FirstRow(BaseImpl.Query("select operators from bill_flow where module_code = @p0 and bill_no = @p1 and state = 0", moduleCode, billNo));
+            return BaseImpl.FirstRow(BaseImpl.Query("select concat_ws(',', if(state = 0, operators, null), (select group_concat(user_name) from confirm_record where module_code = @p0 and bill_no = @p1 and kind = 'C' and state = 0)) as operators from bill_flow where module_code = @p0 and bill_no = @p1",
+                moduleCode, billNo));
         }
 
         /// <summary>
