@@ -15,6 +15,7 @@ namespace Talsanix.PubAccraditation2
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.splitMain = new DevExpress.XtraEditors.SplitContainerControl();
             this.TabControl = new DevExpress.XtraTab.XtraTabControl();
             this.MainTab = new DevExpress.XtraTab.XtraTabPage();
@@ -41,12 +42,12 @@ namespace Talsanix.PubAccraditation2
             this.btnExport = new DevExpress.XtraEditors.SimpleButton();
             this.btnSpare = new DevExpress.XtraEditors.SimpleButton();
             this.btnPrint = new DevExpress.XtraEditors.DropDownButton();
-            this.pMprint = new DevExpress.XtraBars.PopupMenu();
-            this.barManager1 = new DevExpress.XtraBars.BarManager();
+            this.pMprint = new DevExpress.XtraBars.PopupMenu(this.components);
+            this.barManager1 = new DevExpress.XtraBars.BarManager(this.components);
             this.btnSave = new DevExpress.XtraEditors.SimpleButton();
             this.btnAttach = new DevExpress.XtraEditors.SimpleButton();
             this.dpb_Tools = new DevExpress.XtraEditors.DropDownButton();
-            this.pMenu = new DevExpress.XtraBars.PopupMenu();
+            this.pMenu = new DevExpress.XtraBars.PopupMenu(this.components);
             this.btnClose = new DevExpress.XtraEditors.SimpleButton();
             this.btnBack = new DevExpress.XtraEditors.SimpleButton();
             this.btnAccradit = new DevExpress.XtraEditors.SimpleButton();

@@ -79,7 +79,7 @@ namespace Talsanix.PubAccraditation2
             finally
             {
                 //明细单击事件
-                if (string.IsNullOrEmpty(BillModelObj.AuditLoadDetailFlag) || BillModelObj.AuditLoadDetailFlag == "0")
+                if (string.IsNullOrEmpty(BillModelObj?.AuditLoadDetailFlag) || BillModelObj.AuditLoadDetailFlag == "0")
                 {
                     gridBillInfo.GridView.SelectionChanged += gridBillInfo_SelectionChanged;
                 }
@@ -363,7 +363,7 @@ namespace Talsanix.PubAccraditation2
         /// </summary>
         private void gridBillInfo_Panint(object sender, PaintEventArgs e)
         {
-            if (SysModel.StepOver != "1") return;
+            if (SysModel.StepOver != "1" || _waterMark == null) return;
             var graphicsText = new Util.GraphicsText();
             graphicsText.Graphics = e.Graphics;
             var format = new StringFormat();
@@ -376,7 +376,8 @@ namespace Talsanix.PubAccraditation2
             {
                 var widthPage = (this.gridBillInfo.Width - 90) / 2;
                 var heightPage = (this.gridBillInfo.Height - 32) / 2;
-                graphicsText.DrawString(_waterMark.Text, new Font("宋体", 20, FontStyle.Bold), brush, new PointF(widthPage, heightPage), format, -20.0F);
+                using (var font = new Font("宋体", 20, FontStyle.Bold))
+                    graphicsText.DrawString(_waterMark.Text, font, brush, new PointF(widthPage, heightPage), format, -20.0F);
                 e.Graphics.TranslateTransform(widthPage, heightPage);
                 e.Graphics.RotateTransform(-20.0F);
                 e.Graphics.DrawRectangle(pen, new Rectangle(-45, -19, 90, 32));
@@ -387,7 +388,8 @@ namespace Talsanix.PubAccraditation2
             {
                 var widthPage = (this.gridBillInfo.Width - 120) / 2;
                 var heightPage = (this.gridBillInfo.Height - 90) / 2 + 100;
-                graphicsText.DrawString(_waterMark.Print, new Font("宋体", 18, FontStyle.Bold), brush, new PointF(widthPage, heightPage), format, -20.0F);
+                using (var font = new Font("宋体", 18, FontStyle.Bold))
+                    graphicsText.DrawString(_waterMark.Print, font, brush, new PointF(widthPage, heightPage), format, -20.0F);
                 e.Graphics.TranslateTransform(widthPage, heightPage);
                 e.Graphics.RotateTransform(-20.0F);
                 e.Graphics.DrawRectangle(pen, new Rectangle(-60, -19, 120, 32));
@@ -398,11 +400,15 @@ namespace Talsanix.PubAccraditation2
             {
                 var widthPage = (this.gridBillInfo.Width - 90) / 2;
                 var heightPage = (this.gridBillInfo.Height - 90) / 2 - 40;
-                graphicsText.DrawString(_waterMark.Collect, new Font("宋体", 20, FontStyle.Bold), brush, new PointF(widthPage, heightPage), format, -20.0F);
+                using (var font = new Font("宋体", 20, FontStyle.Bold))
+                    graphicsText.DrawString(_waterMark.Collect, font, brush, new PointF(widthPage, heightPage), format, -20.0F);
                 e.Graphics.TranslateTransform(widthPage, heightPage);
                 e.Graphics.RotateTransform(-20.0F);
                 e.Graphics.DrawRectangle(pen, new Rectangle(-45, -19, 90, 32));
             }
+            pen.Dispose();
+            brush.Dispose();
+            format.Dispose();
         }
         /// <summary>
         /// 单据状态
@@ -458,7 +464,7 @@ namespace Talsanix.PubAccraditation2
                 oper = dr["operators"] + "";
             }
             //添加权限控制.
-            if (oper.Contains(SysModel.UserName)) 
+            if (oper.Split(',').Contains(SysModel.UserName)) 
             {
                 //审核界面所需要的按钮的控制
                 btnSave.Enabled = btnClose.Enabled = pl_right_bottom.Enabled = btnBack.Enabled = btnAccradit.Enabled = true;
@@ -502,7 +508,7 @@ namespace Talsanix.PubAccraditation2
         /// </summary>
         private void LoadRemindRecord()
         {
-            if (!string.IsNullOrEmpty(_flowTypeStepModel.RemindSelect))
+            if (!string.IsNullOrEmpty(_flowTypeStepModel?.RemindSelect))
             {
                 var dtRemindm = BaseAuditImpl.GetRemindinRecord(BillAuditComObj.FlowStepTable, BillAuditComObj.ComfrimTable, SysModel.BillDocumentId, SysModel.ModuleCode);
 
@@ -587,7 +593,7 @@ namespace Talsanix.PubAccraditation2
         #endregion
         private void btnClose_Click(object sender, EventArgs e)
         {
-            if (!string.IsNullOrEmpty(AuditModelObj.StepCloseTip) && MessageUtil.Show(AuditModelObj.StepCloseTip, MessageBoxButtons.YesNo) == DialogResult.Yes)
+            if (string.IsNullOrEmpty(AuditModelObj.StepCloseTip) || MessageUtil.Show(AuditModelObj.StepCloseTip, MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
                 _auditAdvice = this.txtRemark.Text;
                 //执行关闭

@@ -35,11 +35,13 @@ namespace Tests
         }
 
         /// <summary>
-        /// Runs action; every message box it opens is answered with answer and its text collected; other dialogs go to onDialog.
+        /// Runs action; every message box it opens is answered with answer and its text collected, as is every error that reaches the message loop; other dialogs go to onDialog.
         /// </summary>
         public static List<string> Run(Action action, DialogResult answer = DialogResult.Yes, Action<Form> onDialog = null)
         {
             var texts = new List<string>();
+            System.Threading.ThreadExceptionEventHandler onError = (sender, e) => texts.Add(e.Exception.Message);
+            Application.ThreadException += onError;
             var seen = new HashSet<Form>();
             var timer = new Timer { Interval = 50 };
             timer.Tick += (sender, e) =>
@@ -66,6 +68,7 @@ namespace Tests
             finally
             {
                 timer.Stop();
+                Application.ThreadException -= onError;
             }
             return texts;
         }

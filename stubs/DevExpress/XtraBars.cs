@@ -44,6 +44,10 @@ namespace DevExpress.XtraBars
 
     public class PopupMenu : ContextMenuStrip, ISupportInitialize
     {
+        public PopupMenu(IContainer container) : base(container)
+        {
+        }
+
         public BarManager Manager { get; set; }
         public MenuDrawMode MenuDrawMode { get; set; }
 
@@ -60,6 +64,11 @@ namespace DevExpress.XtraBars
 
     public class BarManager : Component, ISupportInitialize
     {
+        public BarManager(IContainer container)
+        {
+            container.Add(this);
+        }
+
         public List<BarDockControl> DockControls { get; } = new List<BarDockControl>();
         public ContainerControl Form { get; set; }
         public int MaxItemId { get; set; }
