@@ -597,8 +597,7 @@ namespace Talsanix.PubAccraditation2
             {
                 _auditAdvice = this.txtRemark.Text;
                 //执行关闭
-                var
-                    result = BaseAuditImpl.Audit(SysModel, SysModel.StepCode, SysModel.BillDocumentId, "", "p_BillAudit", "Q", "0", this.txtRemark.Text, "", "", true, -1);
+                var result = BaseAuditImpl.Audit(SysModel, SysModel.StepCode, SysModel.BillDocumentId, "", "p_BillAudit", "Q", "0", this.txtRemark.Text, "", "", true, -1);
                 if ("1".Equals(result))
                 {
                     MessageUtil.Show(ResourceKeys.CloseSuccess);
@@ -917,7 +916,6 @@ namespace Talsanix.PubAccraditation2
             {
                 foreach (DataRow row in dt.Rows)
                 {
-                    var with1 = sb;
                     var sbFields = new StringBuilder();
                     var sbValues = new StringBuilder();
                     var sbSql = "insert into " + BillModelObj.DetailTable + "_temp({0}) values({1})";
@@ -949,7 +947,7 @@ namespace Talsanix.PubAccraditation2
                                 sbValues.Append("'',");
                         }
                     }
-                    with1.AppendFormat(sbSql, sbFields.ToString().Trim(','), sbValues.ToString().Trim(','));
+                    sb.AppendFormat(sbSql, sbFields.ToString().Trim(','), sbValues.ToString().Trim(','));
                 }
             }
             return sb.ToString();
@@ -987,7 +985,7 @@ namespace Talsanix.PubAccraditation2
             var args = receiveArgs.Concat(sendArgs).ToArray();
             var dllForm = FormHelper.LoadDllForm(SystemInfo.Instance.BsAttachFlag.Equals("1")
                 ? ResourceDynamic.PubBrower : ResourceDynamic.PhotoView, args);
-            var r = dllForm.SubForm.ShowDialog();
+            dllForm.SubForm.ShowDialog();
         }
 
         private void splitLeft_SplitterPositionChanged(object sender, EventArgs e)
