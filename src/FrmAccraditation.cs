@@ -277,7 +277,7 @@ namespace Talsanix.PubAccraditation2
                 var columns = gridBillInfo.GridView.Columns;
                 foreach (DevExpress.XtraGrid.Columns.GridColumn col in columns)
                 {
-                    col.OptionsColumn.AllowEdit = (AuditModelObj.DetailModifyFields.IndexOf(col.FieldName + ",", StringComparison.OrdinalIgnoreCase) == -1) ? false : true;
+                    col.OptionsColumn.AllowEdit = AuditModelObj.DetailModifyFields.IndexOf(col.FieldName + ",", StringComparison.OrdinalIgnoreCase) != -1;
                     col.OptionsColumn.ReadOnly = !col.OptionsColumn.AllowEdit;
                 }
             }
@@ -666,7 +666,7 @@ namespace Talsanix.PubAccraditation2
                 {
                     #region {审核}
 
-                    if (MessageUtil.Show(string.Format(ResourceKeys.ConfirmIsAudit), MessageBoxButtons.YesNo) == DialogResult.Yes)
+                    if (MessageUtil.Show(ResourceKeys.ConfirmIsAudit, MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         //保存单据
                         if (!SaveBillData(0, false))
